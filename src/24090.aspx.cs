@@ -12,7 +12,6 @@ using System.Web.UI.HtmlControls;
 using COMPONENTS;
 using COMPONENTS.Data;
 using COMPONENTS.Security;
-using COMPONENTS.Web;
 using Telerik.Web.UI;
 using zentatro;
 using zentatro.DataProviders;

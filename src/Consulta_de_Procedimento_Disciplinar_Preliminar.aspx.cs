@@ -14,7 +14,6 @@ using System.Globalization;
 using zentatro;
 using zentatro.DataProviders;
 using COMPONENTS.Data;
-using COMPONENTS.Data.DataProviders;
 using System.Data.OracleClient;
 using Telerik.Web.UI;
 using System.Web.UI.WebControls.Expressions;
@@ -641,7 +640,7 @@ namespace zentatro.DataPages
         int ix = controlNameCaused.LastIndexOf("|TargetControl:");
         if (ix > -1)
         {
-          i = controlNameCaused.IndexOf("|", ix+1) > -1 ? controlNameCaused.IndexOf("|") : controlNameCaused.Length - 15 - ix;
+          i = controlNameCaused.IndexOf("|", ix+1) > -1 ? controlNameCaused.IndexOf("|", ix+1) - 15 - ix : controlNameCaused.Length - 15 - ix;
           controlNameCaused = controlNameCaused.Substring(ix + 15, i);
         }
 

@@ -1,7 +1,6 @@
 namespace zentatro.DataPages
 {
     using zentatro.DataProviders;
-    using zentatro.DataProviders.Base;
     using System;
     using System.Collections;
     using System.Collections.Generic;
@@ -930,7 +929,7 @@ PageProvider.AliasVariables.Add("BasePage", this);
                     int TargetIndexEnd = 0;
 
                     if (TargetIndexInit > -1){
-                        TargetIndexEnd = Target.IndexOf("|", TargetIndexInit + 1) > -1 ? Target.IndexOf("|") : Target.Length - 15 - TargetIndexInit;
+                        TargetIndexEnd = Target.IndexOf("|", TargetIndexInit + 1) > -1 ? Target.IndexOf("|", TargetIndexInit + 1) - 15 - TargetIndexInit : Target.Length - 15 - TargetIndexInit;
                         
                         Target = 
                             Target.Substring(TargetIndexInit + 15, TargetIndexEnd);

@@ -18,16 +18,12 @@ namespace zentatro.DataPages {
     using System.Web.UI.HtmlControls;
     using System.Data;
     using System.Data.Odbc;
-    using gDataAccess;
     using Telerik.Web.UI;
-    using Telerik.Web.UI.GridExcelBuilder;
     using System.Globalization;
     using System.Security.Cryptography;
-    using Telerik.Web.UI.Upload;
     using System.Linq;
     using zentatro;
     using zentatro.DataProviders;
-    using zentatro.UI.ModuleAccess;
     using COMPONENTS.Data;
     
     

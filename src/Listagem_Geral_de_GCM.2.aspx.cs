@@ -1,0 +1,22 @@
+namespace zentatro.DataPages
+{
+    
+    
+    public partial class Listagem_Geral_de_GCM
+    {
+        protected Telerik.Web.UI.RadLabel Label1;
+        
+        protected Telerik.Web.UI.RadTextBox txtPesquisa;
+        
+        protected System.Web.UI.WebControls.Repeater Repeater1;
+        
+        #region PAGER1
+        
+        protected System.Web.UI.WebControls.Panel Pager1;
+        #endregion
+        
+        protected System.Web.UI.WebControls.Label labError;
+        
+        protected Telerik.Web.UI.RadAjaxPanel MainAjaxPanel;
+    }
+}
