@@ -18,7 +18,7 @@ for i in $(seq 1 240); do
 done
 
 RUNNER=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe
-GCM_URL="http://127.0.0.1:$PORT/" \
+GCM_URL="http://127.0.0.1:$PORT/" GCM_SITE="$ROOT/web" \
 GCM_DB="Server=127.0.0.1;Port=$DB_PORT;Database=gcm;User ID=gcm;Password=gcm;SslMode=None" \
     mono --debug "$RUNNER" tests/Gcm.Tests/bin/Debug/net48/Gcm.Tests.dll -nologo 2>&1 | sed 's/\xEF\xBB\xBF//g' | tee "$DATA/tests.log"
 RC=${PIPESTATUS[0]}

@@ -22,11 +22,16 @@ namespace zentatro.DataAccess
     /// </summary>
     public class DataAccessObject
     {
-        private string ConnectionString;
+        private string DatabaseName;
 
         public DataAccessObject(string DatabaseName)
         {
-            ConnectionString = ConfigurationManager.ConnectionStrings[DatabaseName].ConnectionString;
+            this.DatabaseName = DatabaseName;
+        }
+
+        private string ConnectionString
+        {
+            get { return ConfigurationManager.ConnectionStrings[DatabaseName].ConnectionString; }
         }
 
         #region QUOTING

@@ -20,6 +20,7 @@ namespace Gcm.Tests
     {
         public static readonly string Url = Environment.GetEnvironmentVariable("GCM_URL") ?? "http://127.0.0.1:8080/";
         public static readonly string Db = Environment.GetEnvironmentVariable("GCM_DB") ?? "Server=127.0.0.1;Port=3307;Database=gcm;User ID=gcm;Password=gcm;SslMode=None";
+        public static readonly string Folder = Environment.GetEnvironmentVariable("GCM_SITE") ?? "web";
 
         private CookieContainer Cookies = new CookieContainer();
         private string PageUrl;
