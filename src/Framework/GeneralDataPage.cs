@@ -154,9 +154,13 @@ namespace zentatro.DataPages
 
         public abstract void ExecuteServerCommandRequest(string CommandName, string TargetName, string[] Parameters);
 
+        /// <summary>
+        /// Puts the page in insert state with the initial values shown.
+        /// </summary>
         public virtual void PageEdit()
         {
-            PageState = FormStateEnum.Browse;
+            PageState = FormStateEnum.Insert;
+            ShowInitialValues();
         }
 
         public virtual void DefinePageContent(GeneralDataProviderItem Item)
@@ -308,10 +312,12 @@ namespace zentatro.DataPages
                     {
                         try
                         {
+                            OnCommiting();
                             DeleteListItem(TargetName);
                         }
                         catch (Exception ex)
                         {
+                            OnRollbacking();
                             PageErrors.Add("Error", ex.Message);
                         }
                     }
