@@ -64,6 +64,7 @@ http {
   uwsgi_temp_path $DATA/nginx/uwsgi;
   scgi_temp_path $DATA/nginx/scgi;
   include /etc/nginx/mime.types;
+  charset utf-8;
   server {
     listen 127.0.0.1:$PORT;
     root $SITE;
