@@ -4,7 +4,6 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
-using System.Web;
 using MySqlConnector;
 using Xunit;
 
@@ -66,7 +65,7 @@ namespace Gcm.Tests
                 string Name = Attribute(Input.Value, "name");
                 string Type = Attribute(Input.Value, "type");
                 if (Name != null && Type != "button" && Type != "submit" && Type != "checkbox")
-                    Form[Name] = HttpUtility.HtmlDecode(Attribute(Input.Value, "value") ?? "");
+                    Form[Name] = WebUtility.HtmlDecode(Attribute(Input.Value, "value") ?? "");
             }
             foreach (Match Select in Regex.Matches(Html, "<select [^>]*name=\"([^\"]*)\"[^>]*>(.*?)</select>", RegexOptions.Singleline))
             {
@@ -77,7 +76,7 @@ namespace Gcm.Tests
             Form["__EVENTARGUMENT"] = "";
             for (int i = 0; i < Fields.Length; i += 2)
                 Form[Fields[i]] = Fields[i + 1];
-            Send(String.Join("&", Form.Select(Field => HttpUtility.UrlEncode(Field.Key) + "=" + HttpUtility.UrlEncode(Field.Value))));
+            Send(String.Join("&", Form.Select(Field => WebUtility.UrlEncode(Field.Key) + "=" + WebUtility.UrlEncode(Field.Value))));
             return this;
         }
 
@@ -127,7 +126,7 @@ namespace Gcm.Tests
         /// </summary>
         public List<string> Texts(string IdPattern)
         {
-            return Regex.Matches(Html, "<span id=\"" + IdPattern + "\">(?<text>[^<]*)</span>").Cast<Match>().Select(m => HttpUtility.HtmlDecode(m.Groups["text"].Value)).ToList();
+            return Regex.Matches(Html, "<span id=\"" + IdPattern + "\">(?<text>[^<]*)</span>").Cast<Match>().Select(m => WebUtility.HtmlDecode(m.Groups["text"].Value)).ToList();
         }
 
         /// <summary>
