@@ -13,6 +13,8 @@ SITE=$ROOT/web
 mkdir -p "$DATA" "$SITE/App_Data"
 
 [ -f "$SITE/bin/Gcm.dll" ] || dotnet build "$SITE/Gcm.Web.csproj" -nologo -v q
+# Browser libraries from npm (package.json); nginx serves them under scripts/.
+[ -f "$ROOT/node_modules/jquery/dist/jquery.min.js" ] || npm install --prefix "$ROOT" --no-audit --no-fund >/dev/null
 
 PIDS=()
 stop() {
@@ -67,6 +69,8 @@ http {
   server {
     listen 127.0.0.1:$PORT;
     root $SITE;
+    location = /scripts/jquery.js { alias $ROOT/node_modules/jquery/dist/jquery.min.js; }
+    location = /scripts/jquery.validationEngine.js { alias $ROOT/stubs/validationEngine/jquery.validationEngine.js; }
     location ~ \.(js|css|png|jpg|jpeg|gif)$ { }
     location / {
       fastcgi_pass 127.0.0.1:$FCGI_PORT;

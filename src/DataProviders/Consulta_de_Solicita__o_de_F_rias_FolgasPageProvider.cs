@@ -10,7 +10,11 @@ namespace zentatro.DataProviders
     {
         public Consulta_de_Solicita__o_de_F_rias_FolgasPageProvider(GeneralDataPage Page) : base(Page)
         {
-            Consulta_de_Solicita__o_de_F_rias_Folgas_Grid1Provider = new GeneralGridProvider(Page, new GeneralDataProvider(MainProvider.DataProvider.Dao, "tb_solicitacao_ferias"));
+            GeneralDataProvider Requests = new GeneralDataProvider(MainProvider.DataProvider.Dao, "tb_solicitacao_ferias");
+            Requests.JoinedColumns = GCM_Display + " AS GCM_TEXTO, `TIPFOL_DESCRICAO`";
+            Requests.Joins = "LEFT JOIN `tb_gcm` ON `GCM_ID` = `SOL_ID_GCM` LEFT JOIN `tb_tipo_folga` ON `TIPFOL_ID` = `SOL_TIPO_FOLGA`";
+            Requests.PrepareSelectCountCommands();
+            Consulta_de_Solicita__o_de_F_rias_Folgas_Grid1Provider = new GeneralGridProvider(Page, Requests);
         }
 
         public GeneralGridProvider Consulta_de_Solicita__o_de_F_rias_Folgas_Grid1Provider { get; private set; }

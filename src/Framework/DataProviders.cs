@@ -175,6 +175,14 @@ namespace zentatro.DataProviders
 
         public GeneralDataProviderItem Item { get; set; }
 
+        /// <summary>
+        /// Columns of other tables listed with each row (e.g. the text of a lookup), and the joins
+        /// that bring them; PrepareSelectCountCommands puts them in the commands.
+        /// </summary>
+        public string JoinedColumns { get; set; }
+
+        public string Joins { get; set; }
+
         public GeneralDataProviderItem NewItem()
         {
             return new GeneralDataProviderItem(Schema, null);
@@ -184,8 +192,9 @@ namespace zentatro.DataProviders
 
         public void PrepareSelectCountCommands()
         {
-            SelectCommand = "SELECT * FROM " + Dao.PoeColAspas(TableName);
-            CountCommand = "SELECT COUNT(*) FROM " + Dao.PoeColAspas(TableName);
+            string From = " FROM " + Dao.PoeColAspas(TableName) + (String.IsNullOrEmpty(Joins) ? "" : " " + Joins);
+            SelectCommand = "SELECT " + Dao.PoeColAspas(TableName) + ".*" + (String.IsNullOrEmpty(JoinedColumns) ? "" : ", " + JoinedColumns) + From;
+            CountCommand = "SELECT COUNT(*)" + From;
         }
 
         private string WhereClause()

@@ -80,6 +80,29 @@ namespace Gcm.Tests
             return this;
         }
 
+        /// <summary>
+        /// Adds a row through the grid Grid1: opens its insert row and posts it with the given
+        /// editors (named within the row) set.
+        /// </summary>
+        public Site GridInsert(params string[] Editors)
+        {
+            return PostBack("Grid1$CommandItem$InitInsert").PostBack("Grid1$Insert$PerformInsert", InRow("Grid1$Insert$", Editors));
+        }
+
+        /// <summary>
+        /// Edits the row at the given index of Grid1 and saves it with the given editors set.
+        /// </summary>
+        public Site GridUpdate(int Row, params string[] Editors)
+        {
+            string Item = "Grid1$Item" + Row + "$";
+            return PostBack(Item + "Edit").PostBack(Item + "Update", InRow(Item, Editors));
+        }
+
+        private static string[] InRow(string Item, string[] Editors)
+        {
+            return Editors.Select((Field, i) => i % 2 == 0 ? Item + Field : Field).ToArray();
+        }
+
         private static string Attribute(string Tag, string Name)
         {
             Match Value = Regex.Match(Tag, " " + Name + "=\"([^\"]*)\"");
@@ -127,6 +150,16 @@ namespace Gcm.Tests
         public List<string> Texts(string IdPattern)
         {
             return Regex.Matches(Html, "<span id=\"" + IdPattern + "\">(?<text>[^<]*)</span>").Cast<Match>().Select(m => WebUtility.HtmlDecode(m.Groups["text"].Value)).ToList();
+        }
+
+        /// <summary>
+        /// The texts of the cells of each data row of the grid Grid1, in page order.
+        /// </summary>
+        public List<List<string>> GridRows()
+        {
+            return Regex.Matches(Html, "<tr id=\"Grid1_Item\\d+\">(?<row>.*?)</tr>", RegexOptions.Singleline).Cast<Match>()
+                .Select(Row => Regex.Matches(Row.Groups["row"].Value, "<td[^>]*>(?<cell>.*?)</td>", RegexOptions.Singleline).Cast<Match>()
+                    .Select(Cell => WebUtility.HtmlDecode(Regex.Replace(Cell.Groups["cell"].Value, "<[^>]*>", "")).Trim()).ToList()).ToList();
         }
 
         /// <summary>
