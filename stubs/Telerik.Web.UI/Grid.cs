@@ -119,10 +119,10 @@ namespace Telerik.Web.UI
         public Type DataType { get; set; }
 
         /// <summary>
-        /// Fills the column's cell of a row; Editor is the item's EditManager when the row is in
-        /// edit mode, else null.
+        /// Fills the column's cell of a row; EditManager is the item's when the row is in edit
+        /// mode, else null.
         /// </summary>
-        internal virtual void InitializeCell(TableCell Cell, GridItem Item, GridEditManager Editor)
+        internal virtual void InitializeCell(TableCell Cell, GridItem Item, GridEditManager EditManager)
         {
         }
     }
@@ -145,10 +145,10 @@ namespace Telerik.Web.UI
             return Value == null ? "" : String.Format(CultureInfo.InvariantCulture, DataFormatString ?? "{0}", Value);
         }
 
-        internal override void InitializeCell(TableCell Cell, GridItem Item, GridEditManager Editor)
+        internal override void InitializeCell(TableCell Cell, GridItem Item, GridEditManager EditManager)
         {
-            if (Editor != null)
-                Editor.Add(UniqueName, CreateEditor(Cell));
+            if (EditManager != null)
+                EditManager.Add(UniqueName, CreateEditor(Cell));
         }
 
         internal virtual IGridColumnEditor CreateEditor(TableCell Cell)
@@ -213,9 +213,9 @@ namespace Telerik.Web.UI
         [PersistenceMode(PersistenceMode.InnerProperty), TemplateContainer(typeof(GridItem))]
         public ITemplate EditItemTemplate { get; set; }
 
-        internal override void InitializeCell(TableCell Cell, GridItem Item, GridEditManager Editor)
+        internal override void InitializeCell(TableCell Cell, GridItem Item, GridEditManager EditManager)
         {
-            ITemplate Template = Editor != null && EditItemTemplate != null ? EditItemTemplate : ItemTemplate;
+            ITemplate Template = EditManager != null && EditItemTemplate != null ? EditItemTemplate : ItemTemplate;
             if (Template != null)
                 Template.InstantiateIn(Cell);
         }
@@ -226,9 +226,9 @@ namespace Telerik.Web.UI
     /// </summary>
     public class GridEditCommandColumn : GridColumn
     {
-        internal override void InitializeCell(TableCell Cell, GridItem Item, GridEditManager Editor)
+        internal override void InitializeCell(TableCell Cell, GridItem Item, GridEditManager EditManager)
         {
-            if (Editor == null)
+            if (EditManager == null)
                 Cell.Controls.Add(RadGrid.CommandButton("Edit", "Editar", "Edit", ""));
             else
             {
@@ -251,9 +251,9 @@ namespace Telerik.Web.UI
         public string CommandName { get; set; }
         public string Text { get; set; }
 
-        internal override void InitializeCell(TableCell Cell, GridItem Item, GridEditManager Editor)
+        internal override void InitializeCell(TableCell Cell, GridItem Item, GridEditManager EditManager)
         {
-            if (Editor == null)
+            if (EditManager == null)
                 Cell.Controls.Add(RadGrid.CommandButton(UniqueName, Text, CommandName, ""));
         }
     }
@@ -618,24 +618,25 @@ namespace Telerik.Web.UI
         /// </summary>
         private void CreateItems(List<object> DataItems)
         {
+            bool Binding = DataItems != null;
             Controls.Clear();
             Items.Clear();
-            AddItem(CommandItem(), null, DataItems != null);
-            AddItem(HeaderItem(), null, DataItems != null);
+            AddItem(CommandItem(), null, Binding);
+            AddItem(HeaderItem(), null, Binding);
             if (AllowFilteringByColumn)
-                AddItem(FilterItem(), null, DataItems != null);
+                AddItem(FilterItem(), null, Binding);
             if (MasterTableView.IsItemInserted)
-                AddItem(EditableItem(new GridDataInsertItem(), "Insert", new Hashtable(), true), null, DataItems != null);
+                AddItem(EditableItem(new GridDataInsertItem(), "Insert", new Hashtable(), true), null, Binding);
             ArrayList Rows = (ArrayList)ViewState["Rows"] ?? new ArrayList();
             for (int i = 0; i < Rows.Count; i++)
             {
                 GridDataItem Item = EditableItem(new GridDataItem(), "Item" + i, (Hashtable)Rows[i], i == MasterTableView.EditIndex);
                 Item.ItemIndex = i;
                 Items.Add(Item);
-                AddItem(Item, DataItems == null ? null : DataItems[i], DataItems != null);
+                AddItem(Item, Binding ? DataItems[i] : null, Binding);
             }
             if (AllowPaging)
-                AddItem(PagerItem(), null, DataItems != null);
+                AddItem(PagerItem(), null, Binding);
         }
 
         /// <summary>
@@ -751,7 +752,6 @@ namespace Telerik.Web.UI
             Item.ID = ID;
             Item.Values = Values;
             Item.IsInEditMode = InEditMode;
-            Item.OwnerTableView = MasterTableView;
             foreach (GridColumn Column in Columns)
             {
                 TableCell Cell = new TableCell();
