@@ -4,7 +4,6 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
-using System.Web;
 using MySqlConnector;
 using Xunit;
 
@@ -67,7 +66,7 @@ namespace Gcm.Tests
                 string Name = Attribute(Input.Value, "name");
                 string Type = Attribute(Input.Value, "type");
                 if (Name != null && Type != "button" && Type != "submit" && Type != "checkbox")
-                    Form[Name] = HttpUtility.HtmlDecode(Attribute(Input.Value, "value") ?? "");
+                    Form[Name] = WebUtility.HtmlDecode(Attribute(Input.Value, "value") ?? "");
             }
             foreach (Match Select in Regex.Matches(Html, "<select [^>]*name=\"([^\"]*)\"[^>]*>(.*?)</select>", RegexOptions.Singleline))
             {
@@ -78,8 +77,31 @@ namespace Gcm.Tests
             Form["__EVENTARGUMENT"] = "";
             for (int i = 0; i < Fields.Length; i += 2)
                 Form[Fields[i]] = Fields[i + 1];
-            Send(String.Join("&", Form.Select(Field => HttpUtility.UrlEncode(Field.Key) + "=" + HttpUtility.UrlEncode(Field.Value))));
+            Send(String.Join("&", Form.Select(Field => WebUtility.UrlEncode(Field.Key) + "=" + WebUtility.UrlEncode(Field.Value))));
             return this;
+        }
+
+        /// <summary>
+        /// Adds a row through the grid Grid1: opens its insert row and posts it with the given
+        /// editors (named within the row) set.
+        /// </summary>
+        public Site GridInsert(params string[] Editors)
+        {
+            return PostBack("Grid1$CommandItem$InitInsert").PostBack("Grid1$Insert$PerformInsert", InRow("Grid1$Insert$", Editors));
+        }
+
+        /// <summary>
+        /// Edits the row at the given index of Grid1 and saves it with the given editors set.
+        /// </summary>
+        public Site GridUpdate(int Row, params string[] Editors)
+        {
+            string Item = "Grid1$Item" + Row + "$";
+            return PostBack(Item + "Edit").PostBack(Item + "Update", InRow(Item, Editors));
+        }
+
+        private static string[] InRow(string Item, string[] Editors)
+        {
+            return Editors.Select((Field, i) => i % 2 == 0 ? Item + Field : Field).ToArray();
         }
 
         private static string Attribute(string Tag, string Name)
@@ -128,7 +150,17 @@ namespace Gcm.Tests
         /// </summary>
         public List<string> Texts(string IdPattern)
         {
-            return Regex.Matches(Html, "<span id=\"" + IdPattern + "\">(?<text>[^<]*)</span>").Cast<Match>().Select(m => HttpUtility.HtmlDecode(m.Groups["text"].Value)).ToList();
+            return Regex.Matches(Html, "<span id=\"" + IdPattern + "\">(?<text>[^<]*)</span>").Cast<Match>().Select(m => WebUtility.HtmlDecode(m.Groups["text"].Value)).ToList();
+        }
+
+        /// <summary>
+        /// The texts of the cells of each data row of the grid Grid1, in page order.
+        /// </summary>
+        public List<List<string>> GridRows()
+        {
+            return Regex.Matches(Html, "<tr id=\"Grid1_Item\\d+\">(?<row>.*?)</tr>", RegexOptions.Singleline).Cast<Match>()
+                .Select(Row => Regex.Matches(Row.Groups["row"].Value, "<td[^>]*>(?<cell>.*?)</td>", RegexOptions.Singleline).Cast<Match>()
+                    .Select(Cell => WebUtility.HtmlDecode(Regex.Replace(Cell.Groups["cell"].Value, "<[^>]*>", "")).Trim()).ToList()).ToList();
         }
 
         /// <summary>
