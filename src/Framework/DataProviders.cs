@@ -222,7 +222,10 @@ namespace zentatro.DataProviders
             return Convert.ToInt32(Dao.ExecuteScalar(CountCommand + WhereClause(), null));
         }
 
-        private DataTable SelectRange(int Offset, int Count)
+        /// <summary>
+        /// Count rows under the filter and order, from the given position.
+        /// </summary>
+        public DataTable SelectRange(int Offset, int Count)
         {
             Dictionary<string, object> Parameters = new Dictionary<string, object>();
             Parameters.Add("@Offset", Math.Max(Offset, 0));

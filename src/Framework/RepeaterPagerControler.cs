@@ -17,8 +17,7 @@ public static class RepeaterPagerControler
         int Pages = Math.Max(1, (Provider.SelectCount() + PageSize - 1) / PageSize);
         if (PageNumber < 0 || PageNumber >= Pages)
             PageNumber = Pages - 1;
-        int TotalCount;
-        DataTable Rows = Provider.SelectItems(PageNumber, PageSize, out TotalCount);
+        DataTable Rows = Provider.SelectRange(PageNumber * PageSize, PageSize);
 
         string Prefix = "__" + Pager.ID + "__Button";
         int FirstButton = Math.Max(0, Math.Min(PageNumber - Buttons / 2, Pages - Buttons));
