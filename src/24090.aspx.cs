@@ -631,6 +631,7 @@ namespace zentatro.DataPages
                 catch (Exception x1)
                 {
                     x = x1;
+                    throw;
                 }
             }
             catch (Exception ex)
@@ -657,6 +658,7 @@ namespace zentatro.DataPages
                 catch (Exception x1)
                 {
                     x = x1;
+                    throw;
                 }
             }
             catch (Exception ex)
@@ -683,6 +685,7 @@ namespace zentatro.DataPages
                 catch (Exception x1)
                 {
                     x = x1;
+                    throw;
                 }
             }
             catch (Exception ex)

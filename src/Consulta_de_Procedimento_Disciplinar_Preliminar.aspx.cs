@@ -526,6 +526,7 @@ namespace zentatro.DataPages
       catch (Exception __ex)
       {
         __failureException = __ex;
+        throw;
         
       }
     }
@@ -553,6 +554,7 @@ namespace zentatro.DataPages
       catch (Exception __ex)
       {
         __failureException = __ex;
+        throw;
         
       }
     }
@@ -581,6 +583,7 @@ namespace zentatro.DataPages
       catch (Exception __ex)
       {
         __failureException = __ex;
+        throw;
         
       }
     }

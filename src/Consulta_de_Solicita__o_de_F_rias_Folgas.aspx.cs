@@ -564,8 +564,8 @@ namespace zentatro.DataPages {
                     try {
                         try {
                             // Convert.ToInt32 throws on a SOL_ID above int range or of a type it
-                            // cannot convert. The inner catch takes that exception, so no window
-                            // opens and no error is shown.
+                            // cannot convert. The inner catch passes that exception on, so no window
+                            // opens and the error is shown.
                             string[] targetStr = new string[] {
                                     ("Cadastro_de_Solicita__o_de_F_rias_e_Folgas.aspx?Param_ID_SOLICITACAO=" + System.Convert.ToInt32(provider.DataProvider.Item["SOL_ID"].GetValue()).ToString())};
                             foreach (string s in targetStr) {
@@ -578,6 +578,7 @@ namespace zentatro.DataPages {
                             }
                         }
                         catch (System.Exception ex) {
+                            throw;
                         }
                     }
                     catch (System.Exception exc) {

@@ -695,6 +695,7 @@ Dao.PoeColAspas("GCM_FUNCAO") + " LIKE " + Dao.ToSql("%" + this.PesquisaValorFie
             }
             catch (Exception)
             {
+                throw;
             }
 		}
 		catch (Exception Ex)
@@ -727,6 +728,7 @@ Dao.PoeColAspas("GCM_FUNCAO") + " LIKE " + Dao.ToSql("%" + this.PesquisaValorFie
             }
             catch (Exception)
             {
+                throw;
             }
 		}
 		catch (Exception Ex)

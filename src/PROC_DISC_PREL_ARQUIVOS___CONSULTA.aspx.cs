@@ -458,13 +458,14 @@ namespace zentatro.DataPages
                 try
                 {
                     // Opens the edit page for the row chosen by the postback sync. Convert.ToInt32
-                    // throws on IDs above Int32.MaxValue, and the inner catch then drops the
-                    // navigation silently.
+                    // throws on IDs above Int32.MaxValue, and the inner catch passes that on to
+                    // the outer one, which shows the error.
                     posAction = new string[]{@"ADD_Arquivos.aspx?Param_ID_FILE=" + Convert.ToInt32(PageProvider.Repeater1RepeaterProvider.DataProvider.Item[@"ID_FILE"].GetValue()).ToString() + @""};
                     PageNavigate(posAction);
                 }
                 catch (Exception ex)
                 {
+                    throw;
                 }
             }
             catch (Exception exx)
@@ -488,6 +489,7 @@ namespace zentatro.DataPages
                 }
                 catch (Exception ex)
                 {
+                    throw;
                 }
             }
             catch (Exception exx)
@@ -513,6 +515,7 @@ namespace zentatro.DataPages
                 }
                 catch (Exception ex)
                 {
+                    throw;
                 }
             }
             catch (Exception exx)

@@ -774,6 +774,7 @@ PageProvider.AliasVariables.Add("BasePage", this);
 
                     PageNavigate(PageParameters);
                 }catch (Exception){
+                    throw;
                 }
                     
                 }catch (Exception ex){
@@ -806,6 +807,7 @@ PageProvider.AliasVariables.Add("BasePage", this);
 
                     PageNavigate(PageParameters);
                 }catch (Exception){
+                    throw;
                 }
                     
                 }catch (Exception ex){

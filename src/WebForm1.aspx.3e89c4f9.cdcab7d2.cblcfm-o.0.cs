@@ -629,6 +629,7 @@ namespace zentatro.DataPages {
                             }
                             catch (System.Exception ex) {
                                 exception = ex;
+                                throw;
                             }
                         }
                         catch (System.Exception ex) {

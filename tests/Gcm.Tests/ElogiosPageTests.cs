@@ -24,6 +24,9 @@ namespace Gcm.Tests
 
             Page.PostBack("Button1", "txtPesquisa", "d'ag");
             Assert.Equal(new[] { "543-21" }, Page.Texts("Repeater1_ctl\\d+_Label[67]_\\d+"));
+
+            Page.PostBack("", "__EVENTARGUMENT", "AjaxRequestFromTheMainPanelOfThePage|TargetControl:Repeater1$ctl01$Button3|x");
+            Assert.Equal(new[] { "543-21" }, Page.Texts("Repeater1_ctl\\d+_Label[67]_\\d+"));
         }
     }
 }

@@ -62,6 +62,9 @@ namespace Gcm.Tests
             Page.PostBack(Page.Targets("Repeater1\\$ctl\\d+\\$Button5")[0]);
             Assert.Equal(new[] { "40" }, Page.Texts(Rows));
             Assert.Equal(39L, Site.Scalar("SELECT COUNT(*) FROM tb_proc_disc_prel"));
+
+            Page.PostBack("", "__EVENTARGUMENT", "AjaxRequestFromTheMainPanelOfThePage|TargetControl:Repeater1$ctl01$Button3|x");
+            Assert.Equal(new[] { "40" }, Page.Texts(Rows));
         }
 
         [Fact]
