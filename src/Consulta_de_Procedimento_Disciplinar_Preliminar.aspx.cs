@@ -617,10 +617,10 @@ namespace zentatro.DataPages
         Dictionary<string, object> ValorCampos = new Dictionary<string, object>();
         // A key with several fields is joined by §, and each part must contain "=" or Substring
         // throws.
-        string[] PKCampos = Repeaterindex[LineIndex].ToString().Split(Convert.ToChar("§"));
+        string[] PKCampos = Repeaterindex[LineIndex].ToString().Split('§');
         foreach (string PkCampo in PKCampos)
         {
-          ValorCampos.Add(PkCampo.Substring(0, PkCampo.IndexOf("=")), (object)(PkCampo.Substring(PkCampo.IndexOf("=") + 1)));
+          ValorCampos.Add(PkCampo.Substring(0, PkCampo.IndexOf("=")), PkCampo.Substring(PkCampo.IndexOf("=") + 1));
         }
         Provider.FindRecord(ValorCampos);
       }

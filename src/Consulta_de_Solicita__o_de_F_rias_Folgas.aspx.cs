@@ -539,9 +539,9 @@ namespace zentatro.DataPages {
                 // The lookup columns show text in their labels, and the key of the chosen staff or
                 // leave type travels in the label's "Value" attribute. That attribute is copied
                 // into the hashtable as GCM_ID and TIPFOL_ID.
-                System.Web.UI.WebControls.Label GCM_ID_Label = ((System.Web.UI.WebControls.Label)(((Telerik.Web.UI.GridEditableItem)(dataItem))["GridColumn2"].FindControl("GridColumn2_Label")));
+                System.Web.UI.WebControls.Label GCM_ID_Label = ((System.Web.UI.WebControls.Label)(dataItem["GridColumn2"].FindControl("GridColumn2_Label")));
                 h["GCM_ID"] = GCM_ID_Label.Attributes["Value"];
-                System.Web.UI.WebControls.Label TIPFOL_ID_Label = ((System.Web.UI.WebControls.Label)(((Telerik.Web.UI.GridEditableItem)(dataItem))["GridColumn4"].FindControl("GridColumn4_Label")));
+                System.Web.UI.WebControls.Label TIPFOL_ID_Label = ((System.Web.UI.WebControls.Label)(dataItem["GridColumn4"].FindControl("GridColumn4_Label")));
                 h["TIPFOL_ID"] = TIPFOL_ID_Label.Attributes["Value"];
                 // Data keys are stored under the provider alias when one exists, otherwise under
                 // the raw field name, so that SelectItem can match them.
@@ -763,7 +763,7 @@ namespace zentatro.DataPages {
             // The clone is shallow. That is enough here, since the values are replaced rather than
             // changed in place.
             System.Collections.Hashtable htOldValues = (htNewValues.Clone() as System.Collections.Hashtable);
-            foreach (string key in ((string[])(Grid.MasterTableView.DataKeyNames))) {
+            foreach (string key in Grid.MasterTableView.DataKeyNames) {
                 // keyAlias is null when no provider field has this name. In that case the
                 // ContainsKey call on the Hashtable just below would throw, so every name in
                 // DataKeyNames must match a field in the provider item.

@@ -208,7 +208,7 @@ namespace zentatro.DataPages
             // back to its record.
             Repeater1Index = new System.Collections.Hashtable();
             #region REPEATER Repeater1
-            GeneralDataProvider DataProvider = ((GeneralListControlProvider)PageProvider.Repeater1RepeaterProvider).DataProvider;
+            GeneralDataProvider DataProvider = PageProvider.Repeater1RepeaterProvider.DataProvider;
             DataProvider.PrepareSelectCountCommands();
             if (Utility.CheckAllowView(this))
             {
@@ -357,7 +357,7 @@ namespace zentatro.DataPages
                     // Repeater1Index therefore still holds the keys restored from ViewState for
                     // the rows the user actually clicked on. Moving this after StartListControls
                     // would look up the new page's keys instead.
-                    DataListProviderSinc(PosIndex, Repeater1Index, ((GeneralListControlProvider)PageProvider.Repeater1RepeaterProvider).DataProvider);
+                    DataListProviderSinc(PosIndex, Repeater1Index, PageProvider.Repeater1RepeaterProvider.DataProvider);
                 }
             }
         }
@@ -391,7 +391,7 @@ namespace zentatro.DataPages
             {
                 // The provider is positioned on the row being bound before its columns are read or
                 // indexed.
-                DataListProviderSinc(dr, null, ((GeneralListControlProvider)PageProvider.Repeater1RepeaterProvider).DataProvider);
+                DataListProviderSinc(dr, null, PageProvider.Repeater1RepeaterProvider.DataProvider);
                 // The key must match the format DataListProviderSinc parses: pairs joined by '§',
                 // each "COLUMN=value". Only NOTA_ID is stored, so a row is found again by that
                 // column alone.

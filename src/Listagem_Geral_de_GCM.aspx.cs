@@ -91,12 +91,12 @@ public partial class Listagem_Geral_de_GCM : GeneralDataPage
         // before DataBind, because ItemDataBound writes into it and the getter returns null when
         // ViewState has nothing.
         Repeater1Index = new Hashtable();
-        ((GeneralListControlProvider)(this.PageProvider.Repeater1RepeaterProvider)).DataProvider.PrepareSelectCountCommands();
+        this.PageProvider.Repeater1RepeaterProvider.DataProvider.PrepareSelectCountCommands();
 
         // "1 = 2" matches no row, so a user without view permission gets an empty list rather than
         // an error.
         if ( ! zentatro.Utility.CheckAllowView(this))
-            ((RecordDataProviderBase)((GeneralListControlProvider)(this.PageProvider.Repeater1RepeaterProvider)).DataProvider).FiltroAtual = "1 = 2";
+            this.PageProvider.Repeater1RepeaterProvider.DataProvider.FiltroAtual = "1 = 2";
         else
         {
             // The search text is wrapped in '%' on both sides and matched with LIKE against
@@ -104,14 +104,14 @@ public partial class Listagem_Geral_de_GCM : GeneralDataPage
             // every record. If building the filter throws, the list falls back to "1 = 2" and
             // shows nothing.
             try
-            { ((RecordDataProviderBase)((GeneralListControlProvider)(this.PageProvider.Repeater1RepeaterProvider)).DataProvider).FiltroAtual = 
+            { this.PageProvider.Repeater1RepeaterProvider.DataProvider.FiltroAtual = 
             "((((" + Dao.PoeColAspas("GCM_GUERRA") + " LIKE " + Dao.ToSql("%" + this.PesquisaValorField + "%", FieldType.Text) + " ) or  " + 
 Dao.PoeColAspas("GCM_NOME") + " LIKE " + Dao.ToSql("%" + this.PesquisaValorField + "%", FieldType.Text) + " ) or  " + 
 Dao.PoeColAspas("GCM_RG") + " LIKE " + Dao.ToSql("%" + this.PesquisaValorField + "%", FieldType.Text) + " ) or  " + 
 Dao.PoeColAspas("GCM_CPF") + " LIKE " + Dao.ToSql("%" + this.PesquisaValorField + "%", FieldType.Text) + " ) or  " + 
 Dao.PoeColAspas("GCM_FUNCAO") + " LIKE " + Dao.ToSql("%" + this.PesquisaValorField + "%", FieldType.Text);
             }
-            catch { ((RecordDataProviderBase)((GeneralListControlProvider)(this.PageProvider.Repeater1RepeaterProvider)).DataProvider).FiltroAtual = "1 = 2"; }
+            catch { this.PageProvider.Repeater1RepeaterProvider.DataProvider.FiltroAtual = "1 = 2"; }
 
         }
         
@@ -120,7 +120,7 @@ Dao.PoeColAspas("GCM_FUNCAO") + " LIKE " + Dao.ToSql("%" + this.PesquisaValorFie
 	    // back to ViewState. This includes the -1 set by "L" and a "N" past the end, so the next
 	    // click starts from the page actually shown.
 	    int PN = this.Repeater1_PageNumber;
-	    Repeater1.DataSource = global::RepeaterPagerControler.ControlPagesButtons(Pager1, 5, 15, ref PN, true, true, ((GeneralListControlProvider)(this.PageProvider.Repeater1RepeaterProvider)).DataProvider);
+	    Repeater1.DataSource = global::RepeaterPagerControler.ControlPagesButtons(Pager1, 5, 15, ref PN, true, true, this.PageProvider.Repeater1RepeaterProvider.DataProvider);
 	    this.Repeater1_PageNumber = PN;
         // The handler is attached before DataBind so every item is formatted and indexed as it is
         // bound.
@@ -216,7 +216,7 @@ Dao.PoeColAspas("GCM_FUNCAO") + " LIKE " + Dao.ToSql("%" + this.PesquisaValorFie
         {
             // The Hashtable argument is null here, which is fine because a DataRow always takes
             // the LocateRecordByRow branch.
-            DataListProviderSinc(ItemRow, null, ((GeneralListControlProvider)(this.PageProvider.Repeater1RepeaterProvider)).DataProvider);
+            DataListProviderSinc(ItemRow, null, this.PageProvider.Repeater1RepeaterProvider.DataProvider);
             // The key is the item UniqueID, which is what DataPage_Load reduces a postback target
             // to. GCM_ID, GCM_RE_MATRICULA, GCM_RG and GCM_CPF are stored so the row can be found
             // again on the next postback without the DataRow.
@@ -417,7 +417,7 @@ Dao.PoeColAspas("GCM_FUNCAO") + " LIKE " + Dao.ToSql("%" + this.PesquisaValorFie
     public override void DefineStartScripts()
     {
         // Pressing Enter in the search box moves focus on instead of submitting the form.
-        Utility.SetControlTabOnEnter((WebControl)this.txtPesquisa);
+        Utility.SetControlTabOnEnter(this.txtPesquisa);
     }
     
     public override void DisableEnableContros(Boolean Action)
@@ -681,7 +681,7 @@ Dao.PoeColAspas("GCM_FUNCAO") + " LIKE " + Dao.ToSql("%" + this.PesquisaValorFie
 		        // Param_id.
 		        var TargetURL = new[] {
                 "Cadastro_GCM.aspx?" +
-                "Param_id=" + Convert.ToInt32(((GeneralListControlProvider)(this.PageProvider.Repeater1RepeaterProvider)).DataProvider.Item["GCM_ID"].GetValue()).ToString() 
+                "Param_id=" + Convert.ToInt32(this.PageProvider.Repeater1RepeaterProvider.DataProvider.Item["GCM_ID"].GetValue()).ToString() 
                 };
 
 		        foreach (var url in TargetURL)
@@ -716,7 +716,7 @@ Dao.PoeColAspas("GCM_FUNCAO") + " LIKE " + Dao.ToSql("%" + this.PesquisaValorFie
             {
 		        var TargetURL = new[] {
                 "Cadastro_GCM.aspx?" +
-                "Param_id=" + Convert.ToInt32(((GeneralListControlProvider)(this.PageProvider.Repeater1RepeaterProvider)).DataProvider.Item["GCM_ID"].GetValue()).ToString() 
+                "Param_id=" + Convert.ToInt32(this.PageProvider.Repeater1RepeaterProvider.DataProvider.Item["GCM_ID"].GetValue()).ToString() 
                 };
 
 		        foreach (var url in TargetURL)
@@ -822,7 +822,7 @@ Dao.PoeColAspas("GCM_FUNCAO") + " LIKE " + Dao.ToSql("%" + this.PesquisaValorFie
                 // This runs during Load, before OnLoadComplete rebuilds Repeater1Index. It
                 // therefore reads the keys saved in ViewState by the previous render, and button
                 // handlers then see the clicked row as the current record.
-                DataListProviderSinc(LineIndex, this.Repeater1Index, ((GeneralListControlProvider)(this.PageProvider.Repeater1RepeaterProvider)).DataProvider);
+                DataListProviderSinc(LineIndex, this.Repeater1Index, this.PageProvider.Repeater1RepeaterProvider.DataProvider);
             }
 
         }

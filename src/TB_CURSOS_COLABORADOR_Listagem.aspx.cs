@@ -593,7 +593,7 @@ namespace zentatro.DataPages {
                     }
                 }
                 // Extract values from the current item.
-                gridItem.ExtractValues(((System.Collections.IDictionary)(ItemValues)));
+                gridItem.ExtractValues(ItemValues);
                 // Verify the current item key.
                 foreach (string key in gridItem.OwnerTableView.DataKeyNames) {
                     if ((usedProvider.DataProvider.Item.GetFieldAliasByFieldName(key) != "")) {
@@ -737,7 +737,7 @@ namespace zentatro.DataPages {
                         currentDataField = ((GridEditableColumn)(column)).GetActiveDataField();
                         filterExpression = (filterExpression 
                                     + (this.Dao.PoeColAspas(currentDataField) + (" LIKE " 
-                                    + this.Dao.ToSql(("%" + (column.CurrentFilterValue + "%")), this.ReplaceDataType(((GridColumn)(GridEditableColumn)(column)).DataType.Name)))));
+                                    + this.Dao.ToSql(("%" + (column.CurrentFilterValue + "%")), this.ReplaceDataType(column.DataType.Name)))));
                         continue;
                     case "DoesNotContain":
                         // Verify if the filter expression already contais data.
@@ -749,7 +749,7 @@ namespace zentatro.DataPages {
                         currentDataField = ((GridEditableColumn)(column)).GetActiveDataField();
                         filterExpression = (filterExpression 
                                     + (this.Dao.PoeColAspas(currentDataField) + (" NOT LIKE " 
-                                    + this.Dao.ToSql(("%" + (column.CurrentFilterValue + "%")), this.ReplaceDataType(((GridColumn)(GridEditableColumn)(column)).DataType.Name)))));
+                                    + this.Dao.ToSql(("%" + (column.CurrentFilterValue + "%")), this.ReplaceDataType(column.DataType.Name)))));
                         continue;
                     case "StartsWith":
                         // Verify if the filter expression already contais data.
@@ -761,7 +761,7 @@ namespace zentatro.DataPages {
                         currentDataField = ((GridEditableColumn)(column)).GetActiveDataField();
                         filterExpression = (filterExpression 
                                     + (this.Dao.PoeColAspas(currentDataField) + (" LIKE " 
-                                    + this.Dao.ToSql((column.CurrentFilterValue + "%"), this.ReplaceDataType(((GridColumn)(GridEditableColumn)(column)).DataType.Name)))));
+                                    + this.Dao.ToSql((column.CurrentFilterValue + "%"), this.ReplaceDataType(column.DataType.Name)))));
                         continue;
                     case "EndsWith":
                         // Verify if the filter expression already contais data.
@@ -773,7 +773,7 @@ namespace zentatro.DataPages {
                         currentDataField = ((GridEditableColumn)(column)).GetActiveDataField();
                         filterExpression = (filterExpression 
                                     + (this.Dao.PoeColAspas(currentDataField) + (" LIKE " 
-                                    + this.Dao.ToSql(("%" + column.CurrentFilterValue), this.ReplaceDataType(((GridColumn)(GridEditableColumn)(column)).DataType.Name)))));
+                                    + this.Dao.ToSql(("%" + column.CurrentFilterValue), this.ReplaceDataType(column.DataType.Name)))));
                         continue;
                     case "EqualTo":
                         // Verify if the filter expression already contais data.
@@ -785,7 +785,7 @@ namespace zentatro.DataPages {
                         currentDataField = ((GridEditableColumn)(column)).GetActiveDataField();
                         filterExpression = (filterExpression 
                                     + (this.Dao.PoeColAspas(currentDataField) + (" = " 
-                                    + this.Dao.ToSql(column.CurrentFilterValue, this.ReplaceDataType(((GridColumn)(GridEditableColumn)(column)).DataType.Name)))));
+                                    + this.Dao.ToSql(column.CurrentFilterValue, this.ReplaceDataType(column.DataType.Name)))));
                         continue;
                     case "NotEqualTo":
                         // Verify if the filter expression already contais data.
@@ -796,7 +796,7 @@ namespace zentatro.DataPages {
                         // Fill the other fields to compose the query.
                         currentDataField = ((GridEditableColumn)(column)).GetActiveDataField();
                         filterExpression = ((filterExpression + ("Not " + currentDataField)) 
-                                    + (" = " + this.Dao.ToSql(column.CurrentFilterValue, this.ReplaceDataType(((GridColumn)(GridEditableColumn)(column)).DataType.Name))));
+                                    + (" = " + this.Dao.ToSql(column.CurrentFilterValue, this.ReplaceDataType(column.DataType.Name))));
                         continue;
                     case "GreaterThan":
                         // Verify if the filter expression already contais data.
@@ -808,7 +808,7 @@ namespace zentatro.DataPages {
                         currentDataField = ((GridEditableColumn)(column)).GetActiveDataField();
                         filterExpression = (filterExpression 
                                     + (currentDataField + (" > " 
-                                    + this.Dao.ToSql(column.CurrentFilterValue, this.ReplaceDataType(((GridColumn)(GridEditableColumn)(column)).DataType.Name)))));
+                                    + this.Dao.ToSql(column.CurrentFilterValue, this.ReplaceDataType(column.DataType.Name)))));
                         continue;
                     case "LessThan":
                         // Verify if the filter expression already contais data.
@@ -820,7 +820,7 @@ namespace zentatro.DataPages {
                         currentDataField = ((GridEditableColumn)(column)).GetActiveDataField();
                         filterExpression = (filterExpression 
                                     + (currentDataField + (" < " 
-                                    + this.Dao.ToSql(column.CurrentFilterValue, this.ReplaceDataType(((GridColumn)(GridEditableColumn)(column)).DataType.Name)))));
+                                    + this.Dao.ToSql(column.CurrentFilterValue, this.ReplaceDataType(column.DataType.Name)))));
                         continue;
                     case "GreaterThanOrEqualTo":
                         // Verify if the filter expression already contais data.
@@ -832,7 +832,7 @@ namespace zentatro.DataPages {
                         currentDataField = ((GridEditableColumn)(column)).GetActiveDataField();
                         filterExpression = (filterExpression 
                                     + (currentDataField + (" >= " 
-                                    + this.Dao.ToSql(column.CurrentFilterValue, this.ReplaceDataType(((GridColumn)(GridEditableColumn)(column)).DataType.Name)))));
+                                    + this.Dao.ToSql(column.CurrentFilterValue, this.ReplaceDataType(column.DataType.Name)))));
                         continue;
                     case "LessThanOrEqualTo":
                         // Verify if the filter expression already contais data.
@@ -844,7 +844,7 @@ namespace zentatro.DataPages {
                         currentDataField = ((GridEditableColumn)(column)).GetActiveDataField();
                         filterExpression = (filterExpression 
                                     + (currentDataField + (" <= " 
-                                    + this.Dao.ToSql(column.CurrentFilterValue, this.ReplaceDataType(((GridColumn)(GridEditableColumn)(column)).DataType.Name)))));
+                                    + this.Dao.ToSql(column.CurrentFilterValue, this.ReplaceDataType(column.DataType.Name)))));
                         continue;
                     case "IsEmpty":
                         // Verify if the filter expression already contais data.
@@ -943,7 +943,7 @@ namespace zentatro.DataPages {
             GridEditableItem item = ((GridEditableItem)(e.Item));
             RadGrid sourceGrid = ((RadGrid)(source));
             System.Collections.Hashtable values = new System.Collections.Hashtable();
-            e.Item.OwnerTableView.ExtractValuesFromItem(((System.Collections.IDictionary)(values)), item);
+            e.Item.OwnerTableView.ExtractValuesFromItem(values, item);
             // Insert the data found in the grid as a new record in the database.
             this.GetGridProvider(sourceGrid).InsertItem(this, sourceGrid.ID, this.DefineGridInsertValues(sourceGrid.ID, values));
             if ((this.GetGridProvider(sourceGrid).PageErrors != null)) {
@@ -1043,7 +1043,7 @@ namespace zentatro.DataPages {
         private System.Tuple<System.Collections.Hashtable, System.Collections.Hashtable> FillGridValues(GridEditableItem editableItem, RadGrid Grid) {
             // Set values to update data.
             System.Collections.Hashtable itemValues = new System.Collections.Hashtable();
-            editableItem.OwnerTableView.ExtractValuesFromItem(((System.Collections.IDictionary)(itemValues)), editableItem);
+            editableItem.OwnerTableView.ExtractValuesFromItem(itemValues, editableItem);
             System.Collections.Hashtable newValues = (itemValues.Clone() as System.Collections.Hashtable);
             string keyAlias;
             foreach (string key in Grid.MasterTableView.DataKeyNames) {

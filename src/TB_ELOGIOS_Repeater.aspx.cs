@@ -214,7 +214,7 @@ protected override void OnInit(EventArgs e)
 
         {
 
-            ((Telerik.Web.UI.RadAjaxControl)AjaxPanel).ResponseScripts.Add("setTimeout(\"InitializeClient();\",100);");
+            AjaxPanel.ResponseScripts.Add("setTimeout(\"InitializeClient();\",100);");
 
         }
 
