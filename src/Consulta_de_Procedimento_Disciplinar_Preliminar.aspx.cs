@@ -511,8 +511,6 @@ namespace zentatro.DataPages
   }
     protected void ___Button3_OnClick(object sender, EventArgs e)
   { 
-    bool success = true;
-    Exception __failureException;
     try
     {
       try
@@ -523,26 +521,21 @@ namespace zentatro.DataPages
         String[] __navigationUrl = new System.String[] { "Cadastro_de_Procedimento_Disciplinar_Preliminar.aspx?Param_ID_PROC=" + Convert.ToInt32(PageProvider.Repeater1RepeaterProvider.DataProvider.Item["PROC_ID"].GetValue())};
         PageNavigate(__navigationUrl);
       }
-      catch (Exception __ex)
+      catch (Exception)
       {
-        __failureException = __ex;
         throw;
         
       }
     }
     catch(Exception ex)
     {
-      __failureException = ex;
-      success = false;
-      PageErrors.Add("Error", __failureException.Message);
+      PageErrors.Add("Error", ex.Message);
       ShowErrors();
     }
   }
 
     protected void ___Button4_OnClick(object sender, EventArgs e)
   { 
-    bool success = true;
-    Exception __failureException;
     try
     {
       try
@@ -551,26 +544,21 @@ namespace zentatro.DataPages
         String[] __navigationUrl = new System.String[] { "Cadastro_de_Procedimento_Disciplinar_Preliminar.aspx?Param_ID_PROC=" + Convert.ToInt32(PageProvider.Repeater1RepeaterProvider.DataProvider.Item["PROC_ID"].GetValue())};
         PageNavigate(__navigationUrl);
       }
-      catch (Exception __ex)
+      catch (Exception)
       {
-        __failureException = __ex;
         throw;
         
       }
     }
     catch(Exception ex)
     {
-      __failureException = ex;
-      success = false;
-      PageErrors.Add("Error", __failureException.Message);
+      PageErrors.Add("Error", ex.Message);
       ShowErrors();
     }
   }
 
     protected void ___Button7_OnClick(object sender, EventArgs e)
   { 
-    bool success = true;
-    Exception __failureException;
     try
     {
       try
@@ -580,18 +568,15 @@ namespace zentatro.DataPages
         String[] __navigationUrl = new System.String[] { "Cadastro_de_Procedimento_Disciplinar_Preliminar.aspx?Param_ID_PROC=" + "".ToString()};
         PageNavigate(__navigationUrl);
       }
-      catch (Exception __ex)
+      catch (Exception)
       {
-        __failureException = __ex;
         throw;
         
       }
     }
     catch(Exception ex)
     {
-      __failureException = ex;
-      success = false;
-      PageErrors.Add("Error", __failureException.Message);
+      PageErrors.Add("Error", ex.Message);
       ShowErrors();
     }
   }

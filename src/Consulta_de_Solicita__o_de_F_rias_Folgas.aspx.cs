@@ -313,8 +313,7 @@ namespace zentatro.DataPages {
         /// </summary>
         public override zentatro.DataProviders.GeneralDataProviderItem LoadItemFromGridControl(bool EnableValidation, string GridId) {
             zentatro.DataProviders.GeneralDataProviderItem Item = null;
-            string _switchVar0 = GridId;
-            if ((_switchVar0 == "Grid1")) {
+            if ((GridId == "Grid1")) {
                 if ((this.PageProvider.Consulta_de_Solicita__o_de_F_rias_Folgas_Grid1Provider.DataProvider.Item == null)) {
                     Item = this.PageProvider.Consulta_de_Solicita__o_de_F_rias_Folgas_Grid1Provider.GetDataProviderItem();
                 }
@@ -470,8 +469,7 @@ namespace zentatro.DataPages {
         /// </summary>
         private void FillGridComboValues(string GridId, System.Collections.Hashtable newValues, Telerik.Web.UI.GridTableRow item) {
             Telerik.Web.UI.RadComboBox combo;
-            string _switchVar1 = GridId;
-            if ((_switchVar1 == "Grid1")) {
+            if ((GridId == "Grid1")) {
                 combo = ((Telerik.Web.UI.RadComboBox)(item.FindControl("GridColumn2_ComboBox")));
                 newValues["SOL_ID_GCM"] = combo.SelectedValue;
                 combo = ((Telerik.Web.UI.RadComboBox)(item.FindControl("GridColumn4_ComboBox")));
@@ -554,13 +552,11 @@ namespace zentatro.DataPages {
                     }
                 }
                 provider.SelectItem(this, grid.ID, h);
-                string _switchVar2 = e.CommandName;
                 // The GridColumn8 command opens the full request form for the selected row,
                 // passing SOL_ID as Param_ID_SOLICITACAO. On a first load the script is registered
                 // as a startup script; on a postback it is sent through the AJAX panel's response
                 // scripts.
-                if ((_switchVar2 == "GridColumn8")) {
-                    bool redirect = true;
+                if ((e.CommandName == "GridColumn8")) {
                     try {
                         try {
                             // Convert.ToInt32 throws on a SOL_ID above int range or of a type it
@@ -577,12 +573,11 @@ namespace zentatro.DataPages {
                                 }
                             }
                         }
-                        catch (System.Exception ex) {
+                        catch (System.Exception) {
                             throw;
                         }
                     }
                     catch (System.Exception exc) {
-                        redirect = false;
                         this.PageErrors.Add("Error", exc.Message);
                         this.ShowErrors();
                     }
@@ -622,7 +617,6 @@ namespace zentatro.DataPages {
         /// </summary>
         protected void Grid_NeedDataSource(object source, Telerik.Web.UI.GridNeedDataSourceEventArgs e) {
             int resultCount = 0;
-            string orderByStr = "";
             Telerik.Web.UI.RadGrid grid = ((Telerik.Web.UI.RadGrid)(source));
             if ((grid.MasterTableView.SortExpressions.Count > 0)) {
                 string sortExpr = "";
@@ -782,8 +776,7 @@ namespace zentatro.DataPages {
         }
         
         public override zentatro.DataProviders.GeneralGridProvider GetGridProvider(Telerik.Web.UI.RadGrid Grid) {
-            string _switchVar3 = Grid.ID;
-            if ((_switchVar3 == "Grid1")) {
+            if ((Grid.ID == "Grid1")) {
                 return this.PageProvider.Consulta_de_Solicita__o_de_F_rias_Folgas_Grid1Provider;
             }
             return null;

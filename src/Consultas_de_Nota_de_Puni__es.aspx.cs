@@ -616,10 +616,8 @@ namespace zentatro.DataPages
 
         protected void ___Button3_OnClick(object sender, EventArgs e)
         {
-            bool success = true;
             try
             {
-                Exception x;
                 try
                 {
                     // The registration page is opened with no key, so it starts without a selected
@@ -628,15 +626,13 @@ namespace zentatro.DataPages
                         "Cadastro_Nota_de_Puni__es.aspx"
                      });
                 }
-                catch (Exception x1)
+                catch (Exception)
                 {
-                    x = x1;
                     throw;
                 }
             }
             catch (Exception ex)
             {
-                success = false;
                 PageErrors.Add("Error", ex.Message);
                 ShowErrors();
             }
@@ -645,25 +641,21 @@ namespace zentatro.DataPages
 
         protected void ___Button4_OnClick(object sender, EventArgs e)
         {
-            bool success = true;
             try
             {
-                Exception x;
                 try
                 {
                     PageNavigate(new string[] { 
                         "Cadastro_Nota_de_Puni__es.aspx"
                      });
                 }
-                catch (Exception x1)
+                catch (Exception)
                 {
-                    x = x1;
                     throw;
                 }
             }
             catch (Exception ex)
             {
-                success = false;
                 PageErrors.Add("Error", ex.Message);
                 ShowErrors();
             }
@@ -672,25 +664,21 @@ namespace zentatro.DataPages
 
         protected void ___Button7_OnClick(object sender, EventArgs e)
         {
-            bool success = true;
             try
             {
-                Exception x;
                 try
                 {
                     PageNavigate(new string[] { 
                         "Cadastro_Nota_de_Puni__es.aspx"
                      });
                 }
-                catch (Exception x1)
+                catch (Exception)
                 {
-                    x = x1;
                     throw;
                 }
             }
             catch (Exception ex)
             {
-                success = false;
                 PageErrors.Add("Error", ex.Message);
                 ShowErrors();
             }

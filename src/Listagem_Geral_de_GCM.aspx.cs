@@ -671,7 +671,6 @@ Dao.PoeColAspas("GCM_FUNCAO") + " LIKE " + Dao.ToSql("%" + this.PesquisaValorFie
 		
 	protected void ___Button2_OnClick(object sender, System.EventArgs e)
 	{
-	    var ActionOk = true;
 		try
         {
             try
@@ -700,7 +699,6 @@ Dao.PoeColAspas("GCM_FUNCAO") + " LIKE " + Dao.ToSql("%" + this.PesquisaValorFie
 		}
 		catch (Exception Ex)
         {
- 		    ActionOk = false;
  		    this.PageErrors.Add("Error", Ex.Message);
 		    this.ShowErrors();
 		}
@@ -709,7 +707,6 @@ Dao.PoeColAspas("GCM_FUNCAO") + " LIKE " + Dao.ToSql("%" + this.PesquisaValorFie
 
 	protected void ___Button3_OnClick(object sender, System.EventArgs e)
 	{
-	    var ActionOk = true;
 		try
         {
             try
@@ -733,7 +730,6 @@ Dao.PoeColAspas("GCM_FUNCAO") + " LIKE " + Dao.ToSql("%" + this.PesquisaValorFie
 		}
 		catch (Exception Ex)
         {
- 		    ActionOk = false;
  		    this.PageErrors.Add("Error", Ex.Message);
 		    this.ShowErrors();
 		}

@@ -451,7 +451,6 @@ namespace zentatro.DataPages
 
         protected void ___Button3_OnClick(object sender, System.EventArgs e)
         {
-            bool canExecute = true;
             string[] posAction;
             try
             {
@@ -463,14 +462,13 @@ namespace zentatro.DataPages
                     posAction = new string[]{@"ADD_Arquivos.aspx?Param_ID_FILE=" + Convert.ToInt32(PageProvider.Repeater1RepeaterProvider.DataProvider.Item[@"ID_FILE"].GetValue()).ToString() + @""};
                     PageNavigate(posAction);
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
                     throw;
                 }
             }
             catch (Exception exx)
             {
-                canExecute = false;
                 this.PageErrors.Add(@"Error", exx.Message);
                 this.ShowErrors();
             }
@@ -478,7 +476,6 @@ namespace zentatro.DataPages
 
         protected void ___Button4_OnClick(object sender, System.EventArgs e)
         {
-            bool canExecute = true;
             string[] posAction;
             try
             {
@@ -487,14 +484,13 @@ namespace zentatro.DataPages
                     posAction = new string[]{@"ADD_Arquivos.aspx?Param_ID_FILE=" + Convert.ToInt32(PageProvider.Repeater1RepeaterProvider.DataProvider.Item[@"ID_FILE"].GetValue()).ToString() + @""};
                     PageNavigate(posAction);
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
                     throw;
                 }
             }
             catch (Exception exx)
             {
-                canExecute = false;
                 this.PageErrors.Add(@"Error", exx.Message);
                 this.ShowErrors();
             }
@@ -502,7 +498,6 @@ namespace zentatro.DataPages
 
         protected void ___Button7_OnClick(object sender, System.EventArgs e)
         {
-            bool canExecute = true;
             string[] posAction;
             try
             {
@@ -513,14 +508,13 @@ namespace zentatro.DataPages
                     posAction = new string[]{@"Cadastro_de_Procedimento_Disciplinar_Preliminar.aspx?Param_ID_PROC=" + "".ToString() + @""};
                     PageNavigate(posAction);
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
                     throw;
                 }
             }
             catch (Exception exx)
             {
-                canExecute = false;
                 this.PageErrors.Add(@"Error", exx.Message);
                 this.ShowErrors();
             }

@@ -609,9 +609,6 @@ namespace zentatro.DataPages {
                     case "GridColumn10":
                         // The custom command call method ExecuteCommand('FUNCTIONCALL')
                         // this are the code to link the user interface.
-                        // The command was executed with success.
-                        bool ok = true;
-                        System.Exception exception;
                         string GoToURL;
                         try {
                             try {
@@ -627,16 +624,13 @@ namespace zentatro.DataPages {
                                                     + (GoToURL + "\',\'WindowHome\', { Modal: false, Center: true });")));
                                 }
                             }
-                            catch (System.Exception ex) {
-                                exception = ex;
+                            catch (System.Exception) {
                                 throw;
                             }
                         }
                         catch (System.Exception ex) {
-                            exception = ex;
-                            ok = false;
                             // This code show the exceptions treated on the execution of the command.
-                            this.PageErrors.Add("Error", exception.Message);
+                            this.PageErrors.Add("Error", ex.Message);
                             this.ShowErrors();
                         }
                         break;

@@ -766,8 +766,6 @@ PageProvider.AliasVariables.Add("BasePage", this);
         /// </summary>
         protected void ___Button3_OnClick(object sender, System.EventArgs e)
         {
-            bool localValidationResult = true;
-
             try{
                 try{
                     string[] PageParameters = new string[] { "TB_ELOGIOS.aspx?Param_ID_ELOGIO=" + Convert.ToInt32(PageProvider.Repeater1RepeaterProvider.DataProvider.Item["ID_ELOGIO"].GetValue()).ToString() };
@@ -778,7 +776,6 @@ PageProvider.AliasVariables.Add("BasePage", this);
                 }
                     
                 }catch (Exception ex){
-                    localValidationResult = false;
                     PageErrors.Add("Error", ex.Message);
                     ShowErrors();
                 }
@@ -799,8 +796,6 @@ PageProvider.AliasVariables.Add("BasePage", this);
         /// </summary>
         protected void ___Button4_OnClick(object sender, System.EventArgs e)
         {
-            bool localValidationResult = true;
-
             try{
                 try{
                     string[] PageParameters = new string[] { "TB_ELOGIOS.aspx?Param_ID_ELOGIO=" + Convert.ToInt32(PageProvider.Repeater1RepeaterProvider.DataProvider.Item["ID_ELOGIO"].GetValue()).ToString() };
@@ -811,7 +806,6 @@ PageProvider.AliasVariables.Add("BasePage", this);
                 }
                     
                 }catch (Exception ex){
-                    localValidationResult = false;
                     PageErrors.Add("Error", ex.Message);
                     ShowErrors();
                 }
