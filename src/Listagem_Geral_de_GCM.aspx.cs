@@ -242,51 +242,49 @@ Dao.PoeColAspas("GCM_FUNCAO") + " LIKE " + Dao.ToSql("%" + this.PesquisaValorFie
                     // text that is already encoded.
                     Label3_ctrl.Text = Label3_ctrl.Text.Replace("<","&lt;").Replace(">","&gt;");
                         // GCM_ID is shown through a ten-digit numeric mask.
-                        Label3_ctrl.Text = zentatro.Mask.ApplyMask(Label3_ctrl.Text, "9999999999", "NUMBER");;
+                        Label3_ctrl.Text = zentatro.Mask.ApplyMask(Label3_ctrl.Text, "9999999999", "NUMBER");
 
                              RadLabel Label6_ctrl = e.Item.FindControl("Label6") as RadLabel;
                             Label6_ctrl.Text = ItemRow["GCM_STATUS"].ToString();
                     Label6_ctrl.Text = Label6_ctrl.Text.Replace("<","&lt;").Replace(">","&gt;");
-                        Label6_ctrl.Text = zentatro.Mask.ApplyMask(Label6_ctrl.Text, "9999999999", "NUMBER");;
+                        Label6_ctrl.Text = zentatro.Mask.ApplyMask(Label6_ctrl.Text, "9999999999", "NUMBER");
 
                              RadLabel Label9_ctrl = e.Item.FindControl("Label9") as RadLabel;
                             Label9_ctrl.Text = ItemRow["GCM_GUERRA"].ToString();
                     Label9_ctrl.Text = Label9_ctrl.Text.Replace("<","&lt;").Replace(">","&gt;");
-                            ;
 
                              RadLabel Label12_ctrl = e.Item.FindControl("Label12") as RadLabel;
                             Label12_ctrl.Text = ItemRow["GCM_NOME"].ToString();
                     Label12_ctrl.Text = Label12_ctrl.Text.Replace("<","&lt;").Replace(">","&gt;");
-                        Label12_ctrl.Text = zentatro.Mask.ApplyMask(Label12_ctrl.Text, "@!", "TEXT");;
+                        Label12_ctrl.Text = zentatro.Mask.ApplyMask(Label12_ctrl.Text, "@!", "TEXT");
 
                              RadLabel Label15_ctrl = e.Item.FindControl("Label15") as RadLabel;
                             Label15_ctrl.Text = ItemRow["GCM_RE_MATRICULA"].ToString();
                     Label15_ctrl.Text = Label15_ctrl.Text.Replace("<","&lt;").Replace(">","&gt;");
-                        Label15_ctrl.Text = zentatro.Mask.ApplyMask(Label15_ctrl.Text, "99999999999999999999", "NUMBER");;
+                        Label15_ctrl.Text = zentatro.Mask.ApplyMask(Label15_ctrl.Text, "99999999999999999999", "NUMBER");
 
                              RadLabel Label18_ctrl = e.Item.FindControl("Label18") as RadLabel;
                             Label18_ctrl.Text = ItemRow["GCM_RG"].ToString();
                     Label18_ctrl.Text = Label18_ctrl.Text.Replace("<","&lt;").Replace(">","&gt;");
-                        Label18_ctrl.Text = zentatro.Mask.ApplyMask(Label18_ctrl.Text, "@!", "TEXT");;
+                        Label18_ctrl.Text = zentatro.Mask.ApplyMask(Label18_ctrl.Text, "@!", "TEXT");
 
                              RadLabel Label21_ctrl = e.Item.FindControl("Label21") as RadLabel;
                             Label21_ctrl.Text = ItemRow["GCM_CPF"].ToString();
                     Label21_ctrl.Text = Label21_ctrl.Text.Replace("<","&lt;").Replace(">","&gt;");
                         // The CPF is shown through the "999.999.999-99" mask, so eleven digits
                         // such as 12345678901 read "123.456.789-01".
-                        Label21_ctrl.Text = zentatro.Mask.ApplyMask(Label21_ctrl.Text, "999.999.999-99", "TEXT");;
+                        Label21_ctrl.Text = zentatro.Mask.ApplyMask(Label21_ctrl.Text, "999.999.999-99", "TEXT");
 
                              RadLabel Label24_ctrl = e.Item.FindControl("Label24") as RadLabel;
                             Label24_ctrl.Text = ItemRow["GCM_FUNCAO"].ToString();
                     Label24_ctrl.Text = Label24_ctrl.Text.Replace("<","&lt;").Replace(">","&gt;");
-                        Label24_ctrl.Text = zentatro.Mask.ApplyMask(Label24_ctrl.Text, "@!", "TEXT");;
+                        Label24_ctrl.Text = zentatro.Mask.ApplyMask(Label24_ctrl.Text, "@!", "TEXT");
 
                              RadLabel Label30_ctrl = e.Item.FindControl("Label30") as RadLabel;
 							// Dates are shown as dd/MM/yy. For example, an expiry in March 2025 on
 							// the 9th shows "09/03/25".
 							Label30_ctrl.Text = new DateField("", ItemRow["GCM_VALIDADE_CNH"].ToString()).GetFormattedValue("dd/MM/yy");
                     Label30_ctrl.Text = Label30_ctrl.Text.Replace("<","&lt;").Replace(">","&gt;");
-                            ;
                         }
                         break;
             // Alternating rows repeat the Item formatting, but on a second set of label IDs. Any
@@ -299,47 +297,45 @@ Dao.PoeColAspas("GCM_FUNCAO") + " LIKE " + Dao.ToSql("%" + this.PesquisaValorFie
                              RadLabel Label4_ctrl = e.Item.FindControl("Label4") as RadLabel;
                             Label4_ctrl.Text = ItemRow["GCM_ID"].ToString();
                     Label4_ctrl.Text = Label4_ctrl.Text.Replace("<","&lt;").Replace(">","&gt;");
-                        Label4_ctrl.Text = zentatro.Mask.ApplyMask(Label4_ctrl.Text, "9999999999", "NUMBER");;
+                        Label4_ctrl.Text = zentatro.Mask.ApplyMask(Label4_ctrl.Text, "9999999999", "NUMBER");
 
                              RadLabel Label7_ctrl = e.Item.FindControl("Label7") as RadLabel;
                             Label7_ctrl.Text = ItemRow["GCM_STATUS"].ToString();
                     Label7_ctrl.Text = Label7_ctrl.Text.Replace("<","&lt;").Replace(">","&gt;");
-                        Label7_ctrl.Text = zentatro.Mask.ApplyMask(Label7_ctrl.Text, "9999999999", "NUMBER");;
+                        Label7_ctrl.Text = zentatro.Mask.ApplyMask(Label7_ctrl.Text, "9999999999", "NUMBER");
 
                              RadLabel Label10_ctrl = e.Item.FindControl("Label10") as RadLabel;
                             Label10_ctrl.Text = ItemRow["GCM_GUERRA"].ToString();
                     Label10_ctrl.Text = Label10_ctrl.Text.Replace("<","&lt;").Replace(">","&gt;");
-                            ;
 
                              RadLabel Label13_ctrl = e.Item.FindControl("Label13") as RadLabel;
                             Label13_ctrl.Text = ItemRow["GCM_NOME"].ToString();
                     Label13_ctrl.Text = Label13_ctrl.Text.Replace("<","&lt;").Replace(">","&gt;");
-                        Label13_ctrl.Text = zentatro.Mask.ApplyMask(Label13_ctrl.Text, "@!", "TEXT");;
+                        Label13_ctrl.Text = zentatro.Mask.ApplyMask(Label13_ctrl.Text, "@!", "TEXT");
 
                              RadLabel Label16_ctrl = e.Item.FindControl("Label16") as RadLabel;
                             Label16_ctrl.Text = ItemRow["GCM_RE_MATRICULA"].ToString();
                     Label16_ctrl.Text = Label16_ctrl.Text.Replace("<","&lt;").Replace(">","&gt;");
-                        Label16_ctrl.Text = zentatro.Mask.ApplyMask(Label16_ctrl.Text, "99999999999999999999", "NUMBER");;
+                        Label16_ctrl.Text = zentatro.Mask.ApplyMask(Label16_ctrl.Text, "99999999999999999999", "NUMBER");
 
                              RadLabel Label19_ctrl = e.Item.FindControl("Label19") as RadLabel;
                             Label19_ctrl.Text = ItemRow["GCM_RG"].ToString();
                     Label19_ctrl.Text = Label19_ctrl.Text.Replace("<","&lt;").Replace(">","&gt;");
-                        Label19_ctrl.Text = zentatro.Mask.ApplyMask(Label19_ctrl.Text, "@!", "TEXT");;
+                        Label19_ctrl.Text = zentatro.Mask.ApplyMask(Label19_ctrl.Text, "@!", "TEXT");
 
                              RadLabel Label22_ctrl = e.Item.FindControl("Label22") as RadLabel;
                             Label22_ctrl.Text = ItemRow["GCM_CPF"].ToString();
                     Label22_ctrl.Text = Label22_ctrl.Text.Replace("<","&lt;").Replace(">","&gt;");
-                        Label22_ctrl.Text = zentatro.Mask.ApplyMask(Label22_ctrl.Text, "999.999.999-99", "TEXT");;
+                        Label22_ctrl.Text = zentatro.Mask.ApplyMask(Label22_ctrl.Text, "999.999.999-99", "TEXT");
 
                              RadLabel Label25_ctrl = e.Item.FindControl("Label25") as RadLabel;
                             Label25_ctrl.Text = ItemRow["GCM_FUNCAO"].ToString();
                     Label25_ctrl.Text = Label25_ctrl.Text.Replace("<","&lt;").Replace(">","&gt;");
-                        Label25_ctrl.Text = zentatro.Mask.ApplyMask(Label25_ctrl.Text, "@!", "TEXT");;
+                        Label25_ctrl.Text = zentatro.Mask.ApplyMask(Label25_ctrl.Text, "@!", "TEXT");
 
                              RadLabel Label31_ctrl = e.Item.FindControl("Label31") as RadLabel;
 							Label31_ctrl.Text = new DateField("", ItemRow["GCM_VALIDADE_CNH"].ToString()).GetFormattedValue("dd/MM/yy");
                     Label31_ctrl.Text = Label31_ctrl.Text.Replace("<","&lt;").Replace(">","&gt;");
-                            ;
                         }
                         break;
             default:
