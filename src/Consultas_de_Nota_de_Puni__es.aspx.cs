@@ -230,9 +230,9 @@ namespace zentatro.DataPages
             else
                 DataProvider.FiltroAtual = "1 = 2"; //Nenhum registro! Permissão negada!
             // Pagina e Lista
-            int newCount = Repeater1_PageNumber;
-            Repeater1.DataSource = RepeaterPagerControler.ControlPagesButtons(Pager1, 5, 15, ref newCount, true, true, DataProvider);
-            Repeater1_PageNumber = newCount;
+            int newPageNumber = Repeater1_PageNumber;
+            Repeater1.DataSource = RepeaterPagerControler.ControlPagesButtons(Pager1, 5, 15, ref newPageNumber, true, true, DataProvider);
+            Repeater1_PageNumber = newPageNumber;
             Repeater1.ItemDataBound += new RepeaterItemEventHandler(Repeater1_ItemDataBound);
             // The handler is attached before DataBind so that every item, including the header,
             // passes through Repeater1_ItemDataBound.
@@ -322,31 +322,31 @@ namespace zentatro.DataPages
             if (IsPostBack)
             {
                 string EventTarget = Request["__EVENTTARGET"]; //Repeater1$ctl07$ImageButton1
-                int ind1 = EventTarget.LastIndexOf("$");
-                if (ind1 == -1)
+                int Separator = EventTarget.LastIndexOf("$");
+                if (Separator == -1)
                 {
                     // Partial postbacks carry no '$' path in __EVENTTARGET, so the control name is
                     // taken from the "|TargetControl:" entry in __EVENTARGUMENT.
                     EventTarget = Request["__EVENTARGUMENT"]; //Partial postback
-                    int MPtrgt = EventTarget.LastIndexOf("|TargetControl:");
-                    if (MPtrgt > -1)
+                    int TargetIndex = EventTarget.LastIndexOf("|TargetControl:");
+                    if (TargetIndex > -1)
                     {
                         // The marker "|TargetControl:" is 15 characters long, so the name starts
-                        // 15 characters after MPtrgt. It ends at the next '|' or at the end of the
-                        // string. Example: in "x|TargetControl:Repeater1$ctl03$B|y", MPtrgt is 1,
-                        // the next '|' is at 33, so tlen is 33 - 15 - 1 = 17 and the result is
-                        // "Repeater1$ctl03$B".
-                        int tlen = EventTarget.IndexOf("|", MPtrgt + 1) > -1 ? EventTarget.IndexOf("|", MPtrgt + 1) - 15 - MPtrgt : EventTarget.Length - 15 - MPtrgt;
-                        EventTarget = EventTarget.Substring(MPtrgt + 15, tlen);
+                        // 15 characters after TargetIndex. It ends at the next '|' or at the end of
+                        // the string. Example: in "x|TargetControl:Repeater1$ctl03$B|y", TargetIndex
+                        // is 1, the next '|' is at 33, so TargetLength is 33 - 15 - 1 = 17 and the
+                        // result is "Repeater1$ctl03$B".
+                        int TargetLength = EventTarget.IndexOf("|", TargetIndex + 1) > -1 ? EventTarget.IndexOf("|", TargetIndex + 1) - 15 - TargetIndex : EventTarget.Length - 15 - TargetIndex;
+                        EventTarget = EventTarget.Substring(TargetIndex + 15, TargetLength);
                     }
                 }
                 // The position is recomputed because EventTarget may have been replaced by the
                 // partial-postback target above.
-                int ind11 = EventTarget.LastIndexOf("$");
-                if (EventTarget.StartsWith("Repeater1$") && ind11 != -1)
+                int LastSeparator = EventTarget.LastIndexOf("$");
+                if (EventTarget.StartsWith("Repeater1$") && LastSeparator != -1)
                 {
                     PageShow(FormPositioningEnum.Middle);
-                    string PosIndex = EventTarget.Substring(0, ind11);
+                    string PosIndex = EventTarget.Substring(0, LastSeparator);
                     // This cuts the path down to one '$', giving "Repeater1$ctlNN", which is the
                     // item's UniqueID key in Repeater1Index. Example: "Repeater1$ctl07$Panel$Btn"
                     // becomes "Repeater1$ctl07$Panel" from the Substring above, then

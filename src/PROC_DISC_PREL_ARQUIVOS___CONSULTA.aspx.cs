@@ -153,12 +153,12 @@ namespace zentatro.DataPages
                     PageProvider.Repeater1RepeaterProvider.DataProvider.FiltroAtual=(@"1 = 2");
                 }
             }
-            int aux = Repeater1_PageNumber;
+            int pageNumber = Repeater1_PageNumber;
             // The pager shows 5 page buttons at 10 rows per page. The helper may change the page
             // number, for instance resolving -1 ("last") to a real page, so the adjusted value is
             // written back.
-            Repeater1.DataSource = RepeaterPagerControler.ControlPagesButtons(Pager1, 5, 10, ref aux, true, true, PageProvider.Repeater1RepeaterProvider.DataProvider);
-            Repeater1_PageNumber = aux;
+            Repeater1.DataSource = RepeaterPagerControler.ControlPagesButtons(Pager1, 5, 10, ref pageNumber, true, true, PageProvider.Repeater1RepeaterProvider.DataProvider);
+            Repeater1_PageNumber = pageNumber;
             // The handler is attached just before DataBind so it fires for this bind.
             Repeater1.ItemDataBound+=Repeater1_ItemDataBound;
             Repeater1.DataBind();

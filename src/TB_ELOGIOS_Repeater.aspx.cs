@@ -889,14 +889,14 @@ PageProvider.AliasVariables.Add("BasePage", this);
 
                     // Several conditions in one entry are joined by '§'. A single-key entry such
                     // as "ID_ELOGIO=42" gives one element.
-                    string[] Array = Repeaterindex[LineIndex].ToString().Split(new char[] { '§' });
+                    string[] KeyValues = Repeaterindex[LineIndex].ToString().Split(new char[] { '§' });
 
-                    foreach (String Case in Array)
+                    foreach (String KeyValue in KeyValues)
                     {
                         // Each element is split at its first '=', so "ID_ELOGIO=42" becomes key
                         // "ID_ELOGIO" with value "42", and any later '=' stays in the value. Every
                         // element must contain '='.
-                        Condicoes.Add(Case.Substring(0, Case.IndexOf("=")), Case.Substring(Case.IndexOf("=") + 1));
+                        Condicoes.Add(KeyValue.Substring(0, KeyValue.IndexOf("=")), KeyValue.Substring(KeyValue.IndexOf("=") + 1));
                     }
                     Provider.FindRecord(Condicoes);
                 }
@@ -922,21 +922,21 @@ PageProvider.AliasVariables.Add("BasePage", this);
 
                     TargetIndexInit = Target.LastIndexOf("|TargetControl:");
 
-                    int TargetIndexEnd = 0;
+                    int TargetLength = 0;
 
                     if (TargetIndexInit > -1){
-                        TargetIndexEnd = Target.IndexOf("|", TargetIndexInit + 1) > -1 ? Target.IndexOf("|", TargetIndexInit + 1) - 15 - TargetIndexInit : Target.Length - 15 - TargetIndexInit;
+                        TargetLength = Target.IndexOf("|", TargetIndexInit + 1) > -1 ? Target.IndexOf("|", TargetIndexInit + 1) - 15 - TargetIndexInit : Target.Length - 15 - TargetIndexInit;
                         
                         Target = 
-                            Target.Substring(TargetIndexInit + 15, TargetIndexEnd);
+                            Target.Substring(TargetIndexInit + 15, TargetLength);
                     }
                 }
 
-                int lastDot = Target.LastIndexOf("$");
+                int lastSeparator = Target.LastIndexOf("$");
 
                 // Only controls inside Repeater1 need the row sync. PageShow(CURRENT) runs first
                 // so that the provider is positioned before FindRecord is called.
-                if (Target.StartsWith("Repeater1$") && lastDot != -1) {
+                if (Target.StartsWith("Repeater1$") && lastSeparator != -1) {
 
                     PageShow(FormPositioningEnum.CURRENT);    
 
@@ -944,15 +944,15 @@ PageProvider.AliasVariables.Add("BasePage", this);
                     // Repeater1Index. For example, "Repeater1$ctl03$Panel$Button3" becomes
                     // "Repeater1$ctl03$Panel" and then "Repeater1$ctl03", stopping once only one
                     // '$' is left.
-                    string Actual = Target.Substring(0, lastDot);
+                    string DataItemId = Target.Substring(0, lastSeparator);
 
-                    while (Actual.Count(c => c.Equals('$')) > 1) {
-                        Actual = Actual.Substring(0, Actual.LastIndexOf("$"));
+                    while (DataItemId.Count(c => c.Equals('$')) > 1) {
+                        DataItemId = DataItemId.Substring(0, DataItemId.LastIndexOf("$"));
                     }
 
                     // The string key takes the lookup path in DataListProviderSinc, which finds
                     // the row by its stored "ID_ELOGIO=..." conditions.
-                    DataListProviderSinc(Actual,
+                    DataListProviderSinc(DataItemId,
                                             Repeater1Index,
                                             PageProvider.Repeater1RepeaterProvider.DataProvider);
 
