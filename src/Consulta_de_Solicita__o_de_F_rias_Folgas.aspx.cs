@@ -530,7 +530,7 @@ namespace zentatro.DataPages {
                             && (e.CommandArgument.ToString() != ""))) {
                     int intCommandArgument = 0;
                     if (int.TryParse(e.CommandArgument.ToString(), out intCommandArgument)) {
-                        dataItem = ((Telerik.Web.UI.GridDataItem)(e.Item.OwnerTableView.Items[intCommandArgument]));
+                        dataItem = e.Item.OwnerTableView.Items[intCommandArgument];
                     }
                 }
                 dataItem.ExtractValues(h);

@@ -589,7 +589,7 @@ namespace zentatro.DataPages {
                             && (e.CommandArgument.ToString() != ""))) {
                     int index = 0;
                     if (int.TryParse(e.CommandArgument.ToString(), out index)) {
-                        gridItem = ((GridDataItem)(e.Item.OwnerTableView.Items[index]));
+                        gridItem = e.Item.OwnerTableView.Items[index];
                     }
                 }
                 // Extract values from the current item.
