@@ -24,7 +24,7 @@ namespace Telerik.Web.UI
     /// A panel whose ResponseScripts reach the browser as script blocks after its content.
     /// Postbacks are full page postbacks.
     /// </summary>
-    public class RadAjaxControl : Panel
+    public class RadAjaxPanel : Panel
     {
         private StringCollection _ResponseScripts = new StringCollection();
 
@@ -41,10 +41,6 @@ namespace Telerik.Web.UI
                 writer.Write("<script type=\"text/javascript\">" + Script + "</script>");
             }
         }
-    }
-
-    public class RadAjaxPanel : RadAjaxControl
-    {
     }
 
     /// <summary>
