@@ -9,14 +9,6 @@ namespace zentatro.DataAccess
     using MySqlConnector;
 
     /// <summary>
-    /// Base of the record providers: the filter the pages set on the list.
-    /// </summary>
-    public class RecordDataProviderBase
-    {
-        public string FiltroAtual { get; set; }
-    }
-
-    /// <summary>
     /// Runs SQL against the database named by the page (a connection string of that name in
     /// Web.config) and quotes names and values for the SQL the pages build.
     /// </summary>

@@ -143,7 +143,7 @@ namespace zentatro.DataProviders
     /// The records of one table: lists pages of it under the current filter and order, keeps the
     /// current record in Item, and inserts, updates and deletes by the table's primary key.
     /// </summary>
-    public class GeneralDataProvider : RecordDataProviderBase
+    public class GeneralDataProvider
     {
         private static Dictionary<string, DataTable> Schemas = new Dictionary<string, DataTable>();
         private string SelectCommand;
@@ -172,6 +172,11 @@ namespace zentatro.DataProviders
         public string OrderBy { get; set; }
 
         public string InitialFilter { get; set; }
+
+        /// <summary>
+        /// The filter the pages set on the list.
+        /// </summary>
+        public string FiltroAtual { get; set; }
 
         public GeneralDataProviderItem Item { get; set; }
 
